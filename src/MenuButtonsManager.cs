@@ -85,10 +85,6 @@ public class MenuButtonsManager : MonoBehaviour {
 		}
 
 		currentButton.FocusOn();
-
-		// This also clears the focus just set on currentButton, so no button stays highlighted
-		// after Start.
-		DefocusAllButtons();
 	}
 
 	void DefocusAllButtons() {
@@ -99,6 +95,11 @@ public class MenuButtonsManager : MonoBehaviour {
 	}
 
 	public void SetFocusOn(FPH_MainMenuButtons button) {
+		if (currentButton != null) {
+			currentButton.FocusOff();
+		}
+		currentButton = button;
+		currentButton.FocusOn();
 	}
 	void Update() {
 		if (!inputEnabled) return;
