@@ -7,7 +7,8 @@ public static class Scenes {
 
 	public static void Register () {
 		Engine.scenes["MainMenu"] = MainMenu;
-		foreach (string name in new[] { "LevelSelect", "Settings", "Controls", "Credits", "Social" }) {
+		Engine.scenes["Settings"] = Settings;
+		foreach (string name in new[] { "LevelSelect", "Controls", "Credits", "Social" }) {
 			Engine.scenes[name] = BackScreen;
 		}
 	}
@@ -30,6 +31,38 @@ public static class Scenes {
 	static void BackScreen () {
 		FPH_MainMenuButtons back = MenuButton("Back", "MainMenu");
 		Menu(new[] { back }, back);
+	}
+
+	/// <summary>
+	/// Rows Preset, Resolution, Fullscreen, Apply and Back with their labels, and the ApplyScreen's No and Yes,
+	/// Yes being buttons[6].
+	/// </summary>
+	static void Settings () {
+		SettingsManager settings = Make("SettingsManager").AddComponent<SettingsManager>();
+		settings.presetLabel = Make("PresetLabel").AddComponent<TextMesh>();
+		settings.resolutionLabel = Make("ResolutionLabel").AddComponent<TextMesh>();
+		settings.fullscreenLabel = Make("FullscreenLabel").AddComponent<TextMesh>();
+		FPH_MainMenuButtons[] rows = {
+			MenuButton("Preset", null), MenuButton("Resolution", null), MenuButton("Fullscreen", null),
+			MenuButton("Apply", null), MenuButton("Back", "MainMenu")
+		};
+		LinkDown(rows);
+		rows[3].onClick.AddListener(settings.ApplySettings);
+
+		settings.applyScreen = settings.gameObject.AddComponent<ApplyScreen>();
+		settings.applyScreen.settingsManager = settings;
+		settings.applyScreen.parentObj = Make("ApplyScreen");
+		settings.applyScreen.resetInText = Make("Countdown", settings.applyScreen.parentObj.transform).AddComponent<TextMesh>();
+		FPH_MainMenuButtons no = MenuButton("No", null, settings.applyScreen.parentObj.transform);
+		FPH_MainMenuButtons yes = MenuButton("Yes", null, settings.applyScreen.parentObj.transform);
+		no.navigationButton.rightButton = yes.navigationButton;
+		yes.navigationButton.leftButton = no.navigationButton;
+		no.onClick.AddListener(settings.ApplySettings_No);
+		yes.onClick.AddListener(settings.ApplySettings_Yes);
+
+		settings.buttonsManager = Menu(new[] { rows[0], rows[1], rows[2], rows[3], rows[4], no, yes }, rows[4]);
+		settings.buttonsManager.updateSettings = true;
+		settings.buttonsManager.settingsManager = settings;
 	}
 
 	static GameObject Make (string name, Transform parent = null) {
