@@ -1,4 +1,6 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 /// <summary>
 /// Builds the game's scenes in code, wiring the scripts as the editor's scenes would.
@@ -8,6 +10,7 @@ public static class Scenes {
 	public static void Register () {
 		Engine.scenes["MainMenu"] = MainMenu;
 		Engine.scenes["Settings"] = Settings;
+		Engine.scenes["Level"] = Level;
 		foreach (string name in new[] { "LevelSelect", "Controls", "Credits", "Social" }) {
 			Engine.scenes[name] = BackScreen;
 		}
@@ -63,6 +66,68 @@ public static class Scenes {
 		settings.buttonsManager = Menu(new[] { rows[0], rows[1], rows[2], rows[3], rows[4], no, yes }, rows[4]);
 		settings.buttonsManager.updateSettings = true;
 		settings.buttonsManager.settingsManager = settings;
+	}
+
+	/// <summary>
+	/// The level's scripts: camera, player, phone and light, area switch, audio logs, trigger box, shaders and
+	/// the pause menu.
+	/// </summary>
+	static void Level () {
+		Make("ResolutionChanger").AddComponent<ResolutionChanger>();
+		GameObject camera = Make("MainCamera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<EnableDepthTexture>();
+		Make("Player").AddComponent<vp_FPInput>();
+		Make("IntroScreen").AddComponent<DisableCharacterInput>();
+
+		GameObject phone = Make("Phone");
+		phone.transform.position = new Vector3(960, 540, 10);
+		phone.AddComponent<BoxCollider>().size = new Vector3(100, 100, 1);
+		SwitchLight_cs lightSwitch = phone.AddComponent<SwitchLight_cs>();
+		lightSwitch.phone = phone;
+		lightSwitch.LuceLight = Make("Light").AddComponent<Light>();
+
+		AreaSwitch area = Make("AreaSwitch").AddComponent<AreaSwitch>();
+		area.objToActivate = Make("Area");
+		area.objToActivate.SetActive(false);
+		for (int id = 0; id < 2; id++) {
+			AreaSwitchTrigger trigger = Make("AreaTrigger" + id).AddComponent<AreaSwitchTrigger>();
+			trigger.id = id;
+			trigger.areaSwitch = area;
+		}
+
+		Make("AudioLogManager").AddComponent<AudioLogManager>();
+		for (int i = 1; i <= 2; i++) {
+			GameObject log = Make("AudioLog" + i);
+			log.AddComponent<AudioSource>();
+			log.AddComponent<AudioLogSource>();
+			log.SetActive(false);
+		}
+
+		TriggerBox box = Make("TriggerBox").AddComponent<TriggerBox>();
+		box.gameObject.AddComponent<SetTriggerBox>().triggerBox = box;
+
+		ShaderReplacer replacer = Make("ShaderReplacer").AddComponent<ShaderReplacer>();
+		string[] shaders = { "Legacy Shaders/Diffuse", "Legacy Shaders/Bumped Diffuse", "Legacy Shaders/Bumped Specular", "Standard" };
+		replacer.materials = new Material[shaders.Length];
+		for (int i = 0; i < shaders.Length; i++) {
+			replacer.materials[i] = new Material(Shader.Find(shaders[i])) { name = "Material" + i };
+		}
+
+		PauseManager pause = Make("PauseManager").AddComponent<PauseManager>();
+		pause.pauseMenu = Make("PauseMenu");
+		UIButtonNavigation resume = Make("Resume", pause.pauseMenu.transform).AddComponent<UIButtonNavigation>();
+		UIButtonNavigation quit = Make("Quit", pause.pauseMenu.transform).AddComponent<UIButtonNavigation>();
+		resume.navigation = new Navigation { selectOnDown = quit };
+		quit.navigation = new Navigation { selectOnUp = resume };
+		resume.onClick.AddListener(() => pause.IsPaused = false);
+		quit.onClick.AddListener(() => {
+			pause.IsPaused = false;
+			SceneManager.LoadScene("MainMenu");
+		});
+		pause.firstButton = resume;
+		pause.pauseMenu.SetActive(false);
 	}
 
 	static GameObject Make (string name, Transform parent = null) {
