@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
 /// Builds the game's scenes in code, wiring the scripts as the editor's scenes would.
@@ -69,8 +70,8 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// The level's scripts: camera, player, phone and light, area switch, audio logs, trigger box, shaders and
-	/// the pause menu.
+	/// The level's scripts: camera, player, phone and light, area switch, audio logs, trigger box, shaders, the
+	/// pause menu and the touch controls.
 	/// </summary>
 	static void Level () {
 		Make("ResolutionChanger").AddComponent<ResolutionChanger>();
@@ -128,6 +129,16 @@ public static class Scenes {
 		});
 		pause.firstButton = resume;
 		pause.pauseMenu.SetActive(false);
+
+		// Touch controls: the pad on the left, the look area on the right, and the movement area, the pad's
+		// alternative, switched off.
+		GameObject pad = Make("Pad");
+		pad.transform.position = new Vector3(150, 150, 0);
+		pad.AddComponent<VirtualPad>().joyObj = Make("Knob", pad.transform).transform;
+		Make("SwipeLook").AddComponent<SwipeControl>().control = Control.rotation;
+		GameObject swipeMove = Make("SwipeMove");
+		swipeMove.AddComponent<SwipeControl>().control = Control.movement;
+		swipeMove.SetActive(false);
 	}
 
 	static GameObject Make (string name, Transform parent = null) {
