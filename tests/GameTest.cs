@@ -13,6 +13,10 @@ public abstract class GameTest {
 		Platform.mouseIsHiden = false;
 	}
 
+	protected static void Run (params string[] lines) {
+		foreach (string line in lines) Program.Run(line);
+	}
+
 	protected static GameObject Find (string name) {
 		return Engine.Find(name);
 	}

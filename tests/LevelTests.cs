@@ -13,10 +13,6 @@ public class LevelTests : GameTest {
 		Program.Start("Level");
 	}
 
-	static void Run (params string[] lines) {
-		foreach (string line in lines) Program.Run(line);
-	}
-
 	[Fact]
 	public void CancelPausesAndKeysPressTheFocusedButtonAlongItsNavigation () {
 		Run("button Cancel");

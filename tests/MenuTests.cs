@@ -11,14 +11,14 @@ public class MenuTests : GameTest {
 	public void MainMenuMovesFocusOpensTheSceneAndFocusesItsButtonOnReturn () {
 		Program.Start("MainMenu");
 		Assert.Equal("LevelSelect", Focused());
-		Program.Run("key DownArrow");
+		Run("key DownArrow");
 		Assert.Equal("Settings", Focused());
-		Program.Run("key S");
-		Program.Run("key DownArrow");
-		Program.Run("button Submit");
+		Run("key S");
+		Run("key DownArrow");
+		Run("button Submit");
 		Assert.Equal("Credits", SceneManager.GetActiveScene().name);
 		Assert.Equal("MainMenu", Platform.previousScene);
-		Program.Run("button Cancel");
+		Run("button Cancel");
 		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
 		Assert.Equal("Credits", Focused());
 	}
@@ -41,10 +41,6 @@ public class MenuTests : GameTest {
 
 	static string Text (string name) {
 		return Find(name).GetComponent<TextMesh>().text;
-	}
-
-	static void Run (params string[] lines) {
-		foreach (string line in lines) Program.Run(line);
 	}
 
 	[Fact]

@@ -11,10 +11,6 @@ public class TouchTests : GameTest {
 		Program.Start("Level");
 	}
 
-	static void Run (params string[] lines) {
-		foreach (string line in lines) Program.Run(line);
-	}
-
 	static float Axis (string name) {
 		return CrossPlatformInputManager.VirtualAxisReference(name).GetValue;
 	}
