@@ -131,10 +131,12 @@ public static class Scenes {
 		pause.pauseMenu.SetActive(false);
 
 		// Touch controls: the pad on the left, the look area on the right, and the movement area, the pad's
-		// alternative, switched off.
+		// alternative, switched off. The pad's corner is at 100,100 and its knob sits at its middle, 150,150.
 		GameObject pad = Make("Pad");
-		pad.transform.position = new Vector3(150, 150, 0);
-		pad.AddComponent<VirtualPad>().joyObj = Make("Knob", pad.transform).transform;
+		pad.transform.position = new Vector3(100, 100, 0);
+		GameObject knob = Make("Knob", pad.transform);
+		knob.transform.localPosition = new Vector3(50, 50, 0);
+		pad.AddComponent<VirtualPad>().joyObj = knob.transform;
 		Make("SwipeLook").AddComponent<SwipeControl>().control = Control.rotation;
 		GameObject swipeMove = Make("SwipeMove");
 		swipeMove.AddComponent<SwipeControl>().control = Control.movement;

@@ -111,7 +111,7 @@ namespace UnityStandardAssets.CrossPlatformInput
                 vector.z = this.m_StartPos.z;
                 Vector3 position = this.ClampPosition(vector);
                 this.UpdateVirtualAxes(position - this.m_StartPos);
-                this.joyObj.localPosition = position - this.m_StartPos;
+                this.joyObj.position = position;
             }
         }
 
