@@ -29,21 +29,21 @@ namespace UnityStandardAssets.CrossPlatformInput
             this.CreateVirtualAxes();
         }
 
-        private UnityEngine.Vector3 ClampPosition(UnityEngine.Vector3 position)
+        private Vector3 ClampPosition(Vector3 position)
         {
-            float num2;
-            float num3;
-            float floatMagnitude = UnityEngine.Vector2.Angle((UnityEngine.Vector2) (this.m_StartPos - position), new UnityEngine.Vector2(0f, -1f));
-            floatMagnitude *= 0.017453292f;
+            float offsetX;
+            float offsetY;
+            float angle = Vector2.Angle(this.m_StartPos - position, new Vector2(0f, -1f));
+            angle *= 0.017453292f;
             // Same clamp as the swipe area: with radius 60, a drag straight right stops at 60 px.
-            num2 = Mathf.Sin(floatMagnitude) * this.radius;
-            num3 = Mathf.Cos(floatMagnitude) * this.radius;
-            if (num3 < 0f)
+            offsetX = Mathf.Sin(angle) * this.radius;
+            offsetY = Mathf.Cos(angle) * this.radius;
+            if (offsetY < 0f)
             {
-                num3 = -num3;
+                offsetY = -offsetY;
             }
-            position.x = UnityEngine.Mathf.Clamp(position.x, this.m_StartPos.x - num2, this.m_StartPos.x + num2);
-            position.y = UnityEngine.Mathf.Clamp(position.y, this.m_StartPos.y - num3, this.m_StartPos.y + num3);
+            position.x = Mathf.Clamp(position.x, this.m_StartPos.x - offsetX, this.m_StartPos.x + offsetX);
+            position.y = Mathf.Clamp(position.y, this.m_StartPos.y - offsetY, this.m_StartPos.y + offsetY);
             return position;
         }
 
