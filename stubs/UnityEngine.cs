@@ -214,6 +214,7 @@ namespace UnityEngine {
 	/// Float maths helpers.
 	/// </summary>
 	public static class Mathf {
+		public const float Deg2Rad = (float)(Math.PI / 180);
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 		public static int Abs(int value) { return Math.Abs(value); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }

@@ -101,7 +101,7 @@ namespace UnityStandardAssets.CrossPlatformInput
             // give the x and y limits, so a drag straight sideways allows ±200 px in x and none in
             // y.
             float angle = Vector2.Angle((Vector2) (this.m_StartPos - position), new Vector2(0f, -1f));
-            angle *= 0.017453292f;
+            angle *= Mathf.Deg2Rad;
             offsetX = Mathf.Sin(angle) * this.radius;
             offsetY = Mathf.Cos(angle) * this.radius;
             // Past 90° cos turns negative, but the clamp bounds need a non-negative extent.

@@ -34,7 +34,7 @@ namespace UnityStandardAssets.CrossPlatformInput
             float offsetX;
             float offsetY;
             float angle = Vector2.Angle(this.m_StartPos - position, new Vector2(0f, -1f));
-            angle *= 0.017453292f;
+            angle *= Mathf.Deg2Rad;
             // Same clamp as the swipe area: with radius 60, a drag straight right stops at 60 px.
             offsetX = Mathf.Sin(angle) * this.radius;
             offsetY = Mathf.Cos(angle) * this.radius;
