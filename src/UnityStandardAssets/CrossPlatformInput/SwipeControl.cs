@@ -24,7 +24,7 @@ namespace UnityStandardAssets.CrossPlatformInput
         {
             // Default centre until the first touch; OnDrag's half-screen check counts it as the
             // left half.
-            this.m_StartPos = new Vector3((float) (Screen.width / 2), (float) (Screen.height / 2));
+            this.m_StartPos = new Vector3(Screen.width / 2, Screen.height / 2);
             if (this.control == Control.movement)
             {
                 this.horizontalAxisName = "Horizontal";
@@ -100,7 +100,7 @@ namespace UnityStandardAssets.CrossPlatformInput
             // Angle of the offset from straight down, turned from degrees to radians; sin and cos
             // give the x and y limits, so a drag straight sideways allows ±200 px in x and none in
             // y.
-            float angle = Vector2.Angle((Vector2) (this.m_StartPos - position), new Vector2(0f, -1f));
+            float angle = Vector2.Angle(this.m_StartPos - position, new Vector2(0f, -1f));
             angle *= Mathf.Deg2Rad;
             offsetX = Mathf.Sin(angle) * this.radius;
             offsetY = Mathf.Cos(angle) * this.radius;
@@ -129,7 +129,7 @@ namespace UnityStandardAssets.CrossPlatformInput
             if (!PauseManager.instance.IsPaused)
             {
                 this.isDragging = true;
-                Vector3 vector = (Vector3) eventData.position;
+                Vector3 vector = eventData.position;
                 vector.z = this.m_StartPos.z;
                 Vector3 position = this.ClampPosition(vector);
                 this.UpdateVirtualAxes(position - this.m_StartPos);
@@ -152,7 +152,7 @@ namespace UnityStandardAssets.CrossPlatformInput
 
         public void OnPointerDown(PointerEventData eventData)
         {
-            this.m_StartPos = (Vector3) eventData.position;
+            this.m_StartPos = eventData.position;
         }
 
         public void OnPointerUp(PointerEventData eventData)

@@ -107,7 +107,7 @@ namespace UnityStandardAssets.CrossPlatformInput
             if (!PauseManager.instance.IsPaused)
             {
                 this.isDragging = true;
-                Vector3 vector = (Vector3) data.position;
+                Vector3 vector = data.position;
                 vector.z = this.m_StartPos.z;
                 Vector3 position = this.ClampPosition(vector);
                 this.UpdateVirtualAxes(position - this.m_StartPos);
