@@ -25,8 +25,7 @@ public class ButtonNavigation : MonoBehaviour {
 	}
 
 	public ButtonNavigation GetNextButton(Direction dir) {
-		ButtonNavigation btn = CheckButton(this, this, dir);
-		return btn;
+		return CheckButton(this, this, dir);
 	}
 
 	/// <summary>

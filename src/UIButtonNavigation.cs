@@ -28,8 +28,7 @@ public class UIButtonNavigation : Button {
 	}
 
 	public UIButtonNavigation GetNextButton(Direction dir) {
-		UIButtonNavigation btn = CheckButton(this, this, dir);
-		return btn;
+		return CheckButton(this, this, dir);
 	}
 
 	/// <summary>
@@ -63,8 +62,7 @@ public class UIButtonNavigation : Button {
 	/// Every button counts as enabled here.
 	/// </summary>
 	public bool IsEnabled () {
-		bool enabled = true;
-		return enabled;
+		return true;
 	}
 	
 	public void FocusOn () {
