@@ -8,20 +8,20 @@ public class ShaderReplacer : MonoBehaviour {
 	public Material[] materials;
 	
 	Shader MobileDiffuseShader;
-	Shader MobileBumbedDiffuseShader;
-	Shader MobileBumbedSpecularShader;
+	Shader MobileBumpedDiffuseShader;
+	Shader MobileBumpedSpecularShader;
 	Shader DiffuseShader;
-	Shader BumbedDiffuseShader;
-	Shader BumbedSpecularShader;
+	Shader BumpedDiffuseShader;
+	Shader BumpedSpecularShader;
 	
 	void Awake () {
 		MobileDiffuseShader = Shader.Find("Mobile/Diffuse");
-		MobileBumbedDiffuseShader = Shader.Find("Mobile/Bumped Diffuse");
-		MobileBumbedSpecularShader = Shader.Find("Mobile/Bumped Specular");
+		MobileBumpedDiffuseShader = Shader.Find("Mobile/Bumped Diffuse");
+		MobileBumpedSpecularShader = Shader.Find("Mobile/Bumped Specular");
 		
 		DiffuseShader = Shader.Find("Legacy Shaders/Diffuse");
-		BumbedDiffuseShader = Shader.Find("Legacy Shaders/Bumped Diffuse");
-		BumbedSpecularShader = Shader.Find("Legacy Shaders/Bumped Specular");
+		BumpedDiffuseShader = Shader.Find("Legacy Shaders/Bumped Diffuse");
+		BumpedSpecularShader = Shader.Find("Legacy Shaders/Bumped Specular");
 		
 		// Fog density is set here together with the shader swap.
 		RenderSettings.fogDensity = 0.18f;
@@ -34,11 +34,11 @@ public class ShaderReplacer : MonoBehaviour {
 					break;
 					
 				case "Legacy Shaders/Bumped Diffuse":
-					materials[i].shader = MobileBumbedDiffuseShader;
+					materials[i].shader = MobileBumpedDiffuseShader;
 					break;
 					
 				case "Legacy Shaders/Bumped Specular":
-					materials[i].shader = MobileBumbedSpecularShader;
+					materials[i].shader = MobileBumpedSpecularShader;
 					break;
 			}
 		}
