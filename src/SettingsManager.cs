@@ -73,7 +73,7 @@ public class SettingsManager : MonoBehaviour {
 	}
 	
 	void UpdatePresetText() {
-		presetLabel.text = presets[currentPresetId].ToString(); 
+		presetLabel.text = presets[currentPresetId]; 
 	}
 
 	public void FindCurrentResolution () {
