@@ -48,17 +48,17 @@ public static class Program {
 			case "wait": for (float t = Number(a[1]); t > frame / 2; t -= frame) Engine.Frame(frame); break;
 			case "enter": Find(a[1]).SendMessage("OnTriggerEnter"); Engine.Frame(frame); break;
 			case "exit": Find(a[1]).SendMessage("OnTriggerExit"); Engine.Frame(frame); break;
-			case "down": Find(a[1]).GetComponent<IPointerDownHandler>().OnPointerDown(Pointer(a)); Engine.Frame(frame); break;
-			case "drag": Find(a[1]).GetComponent<IDragHandler>().OnDrag(Pointer(a)); Engine.Frame(frame); break;
-			case "up": Find(a[1]).GetComponent<IPointerUpHandler>().OnPointerUp(Pointer(a)); Engine.Frame(frame); break;
-			case "hover": Find(a[1]).GetComponent<IPointerEnterHandler>().OnPointerEnter(new PointerEventData()); Engine.Frame(frame); break;
+			case "down": Handler<IPointerDownHandler>(a[1]).OnPointerDown(Pointer(a)); Engine.Frame(frame); break;
+			case "drag": Handler<IDragHandler>(a[1]).OnDrag(Pointer(a)); Engine.Frame(frame); break;
+			case "up": Handler<IPointerUpHandler>(a[1]).OnPointerUp(Pointer(a)); Engine.Frame(frame); break;
+			case "hover": Handler<IPointerEnterHandler>(a[1]).OnPointerEnter(new PointerEventData()); Engine.Frame(frame); break;
 			case "switch": Find(a[1]).SetActive(OnOff(a[2])); Engine.Frame(frame); break;
 			case "scene": if (!Engine.scenes.ContainsKey(a[1])) throw new ArgumentException("no scene " + a[1]); SceneManager.LoadScene(a[1]); Press(); break;
 			case "show": Show(); break;
 			default: throw new ArgumentException("unknown command");
 			}
 		}
-		catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is NullReferenceException) {
+		catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException) {
 			Console.WriteLine("wrong command '{0}': {1}", line, e.Message);
 		}
 	}
@@ -81,6 +81,12 @@ public static class Program {
 		GameObject go = Engine.Find(name);
 		if (go == null) throw new ArgumentException("no object " + name);
 		return go;
+	}
+
+	static T Handler<T> (string name) where T : class {
+		T handler = Find(name).GetComponent<T>();
+		if (handler == null) throw new ArgumentException(name + " takes no " + typeof(T).Name);
+		return handler;
 	}
 
 	static PointerEventData Pointer (string[] a) {
